@@ -65,7 +65,8 @@ namespace MvcToolbox
                         {
                             // If the display template throws, the cell still renders the
                             // HTML-encoded value instead of breaking the whole grid.
-                            control.Append(html.DisplayFor(p => prop.Model));
+                            T value = (T)prop.Model;
+                            control.Append(html.DisplayFor(p => value));
                         }
                         catch (Exception exc)
                         {

@@ -210,7 +210,7 @@ namespace MvcToolbox
                 <a href='#' title='Go to the last page' class='n-link' data-page='" + numberOfPages + @"'>
                     <span class='n-icon n-i-seek-e'>Go to the last page</span>
                 </a>
-                <span class='n-pager-info n-label'>" + resultsStart + " - " + (resultsStart + itemPerPage) + " of " + numberOfItemCount + @" items</span>
+                <span class='n-pager-info n-label'>" + resultsStart + " - " + Math.Min(resultsStart + itemPerPage - 1, numberOfItemCount) + " of " + numberOfItemCount + @" items</span>
             </div>");
         }
 
