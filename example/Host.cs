@@ -16,8 +16,15 @@ namespace MvcToolbox.Example
         /// </summary>
         public static ControllerContext CreateControllerContext(params string[] acceptTypes)
         {
-            var httpContext = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
-            return new ControllerContext(new AcceptingContext(httpContext, acceptTypes), new RouteData(), new EmptyController());
+            return new ControllerContext(new AcceptingContext(CreateHttpContext(), acceptTypes), new RouteData(), new EmptyController());
+        }
+
+        /// <summary>
+        /// A new request for http://localhost/ whose response writes to a string.
+        /// </summary>
+        public static HttpContext CreateHttpContext()
+        {
+            return new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Web;
 using System.Web.Mvc;
 
@@ -39,7 +38,7 @@ namespace MvcToolbox.Example
                 c.Bound(p => p.Price).Format = "{0:0.00}";
             }).Ordered("Name", "DESC").Paging(1, 30, 3).ToHtmlString());
 
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            HttpContext.Current = Host.CreateHttpContext();
             try
             {
                 CacheManager.Instance.Set("greeting", "hello from the application cache");

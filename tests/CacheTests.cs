@@ -1,16 +1,11 @@
-using System.IO;
 using System.Web;
+using MvcToolbox.Example;
 using Xunit;
 
 namespace MvcToolbox.Tests
 {
     public class CacheTests
     {
-        private static HttpContext NewRequest()
-        {
-            return new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
-        }
-
         [Fact]
         public void CacheManagerKeepsValuesUntilRemoved()
         {
@@ -24,14 +19,14 @@ namespace MvcToolbox.Tests
         [Fact]
         public void RequestCacheManagerKeepsValuesPerRequest()
         {
-            var first = NewRequest();
+            var first = Host.CreateHttpContext();
             try
             {
                 HttpContext.Current = first;
                 RequestCacheManager.Instance.Set("key", "value");
                 Assert.Equal("value", RequestCacheManager.Instance.Get("key"));
 
-                HttpContext.Current = NewRequest();
+                HttpContext.Current = Host.CreateHttpContext();
                 Assert.Null(RequestCacheManager.Instance.Get("key"));
 
                 HttpContext.Current = first;
