@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Web.Caching;
 
 namespace MvcToolbox
@@ -19,7 +20,7 @@ namespace MvcToolbox
             {
                 if (instance == null)
                 {
-                    instance = new MemoryCache();
+                    Interlocked.CompareExchange(ref instance, new MemoryCache(), null);
                 }
                 return instance;
             }

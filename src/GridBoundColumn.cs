@@ -53,6 +53,11 @@ namespace MvcToolbox
 
             control.Append("<td " + hideClass + width + ">");
 
+            // A column whose property isn't one of the record's own reads its value through its
+            // expression.
+            if (prop == null)
+                prop = ModelMetadata.FromLambdaExpression(Expression, new ViewDataDictionary<TValue>((TValue)viewData.Model));
+
             // A template hint on the property wins over Format and Template set on the column.
             var hint = prop.TemplateHint;
             if (string.IsNullOrEmpty(hint))
@@ -84,9 +89,9 @@ namespace MvcToolbox
                 {
                     if (FormatExpression != null)
                     {
-                        // FormatExpression must be a plain member access; its member name is
-                        // looked up among the record's properties to supply argument {1}.
-                        var formatObjectMetaData = viewData.Properties.Where(pm => pm.PropertyName == (FormatExpression.Body as MemberExpression).Member.Name).SingleOrDefault();
+                        // FormatExpression must be a member access; read against the record, it
+                        // supplies argument {1}.
+                        var formatObjectMetaData = ModelMetadata.FromLambdaExpression(FormatExpression, new ViewDataDictionary<TValue>((TValue)viewData.Model));
                         control.Append(string.Format(Format, EncodeArgument(prop.Model), EncodeArgument(formatObjectMetaData.Model)));
                     }
                     else

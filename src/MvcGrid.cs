@@ -292,6 +292,15 @@ namespace MvcToolbox
             var auxHtmlHelper = this.zenromex;
 
             ModelMetadata columnMetaData = null;
+            // Without configured columns, every public property of TValue gets a cell, in the
+            // header's order.
+            if (ColumnsDefinition.Count == 0)
+            {
+                foreach (var property in typeof(TValue).GetProperties())
+                {
+                    control.Append("<td>" + HttpUtility.HtmlEncode(property.GetValue(tmpModel)) + "</td>");
+                }
+            }
             foreach (var item in ColumnsDefinition)
             {
                 // Each column is matched to the record property with the same name; columns are
@@ -307,9 +316,9 @@ namespace MvcToolbox
                 {
 
                     //Si es columna de tipo bound 
-                    if (columnMetaData == null && item.GetType().Name.Contains("GridColumn"))
+                    if (columnMetaData == null && item.GetType().Name.Contains("GridBoundColumn"))
                     {
-                        item.Render(control, auxHtmlHelper, columnMetaData, null);
+                        item.Render(control, auxHtmlHelper, columnMetaData, metaData);
                     }
                 }
 

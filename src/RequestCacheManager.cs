@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Web;
 
 namespace MvcToolbox
@@ -18,7 +19,7 @@ namespace MvcToolbox
             {
                 if (instance == null)
                 {
-                    instance = new RequestCache();
+                    Interlocked.CompareExchange(ref instance, new RequestCache(), null);
                 }
                 return instance;
             }

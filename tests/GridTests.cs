@@ -40,14 +40,15 @@ namespace MvcToolbox.Tests
                 var discount = c.Bound(p => p.Discount);
                 discount.Format = "{0:0}";
                 discount.IsHide = true;
+                c.Bound(p => p.Name.Length);
             }).Ordered("Price", "DESC").ToHtmlString();
 
             Assert.Contains("direction='2'", html);
             Assert.Contains("<th class='order' >Item name<span class='order'propertyName=Name direction=0></span></th>", html);
             Assert.Contains("<th class='order' >Price<span class='order DESC' propertyName=Price direction=2></span></th>", html);
             Assert.Contains("<th class='hide' >Discount<span class='order'propertyName=Discount direction=0></span></th>", html);
-            Assert.Contains("<tr ><td ><b>a&amp;b</b></td><td >7</td><td >002 less 1</td><td  class='hide' >1</td></tr>", html);
-            Assert.Contains("<tr class=n-alt><td ><b>Pen</b></td><td >42</td><td >015 less 3</td><td  class='hide' >3</td></tr>", html);
+            Assert.Contains("<tr ><td ><b>a&amp;b</b></td><td >7</td><td >002 less 1</td><td  class='hide' >1</td><td >3</td></tr>", html);
+            Assert.Contains("<tr class=n-alt><td ><b>Pen</b></td><td >42</td><td >015 less 3</td><td  class='hide' >3</td><td >3</td></tr>", html);
             Assert.DoesNotContain("n-pager-info", html);
         }
 
@@ -73,6 +74,7 @@ namespace MvcToolbox.Tests
             var html = Grid().ToHtmlString();
 
             Assert.Contains("<tr><th>Item name</th><th>Stock</th><th>Price</th><th>Discount</th></tr>", html);
+            Assert.Contains("<tr ><td>a&amp;b</td><td>7</td><td>2</td><td>1</td></tr>", html);
         }
     }
 }
