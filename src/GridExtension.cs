@@ -10,10 +10,10 @@ namespace MvcToolbox
     /// </summary>
     public static class GridExtension
     {
-        public static MvcGrid<TModel, TValue> Grid<TModel, TValue>(this HtmlHelper<TModel> zenromex,
-                                                                IEnumerable<TValue> expression, string id)
+        public static MvcGrid<TModel, TValue> Grid<TModel, TValue>(this HtmlHelper<TModel> htmlHelper,
+                                                                IEnumerable<TValue> model, string id)
         {
-            return new MvcGrid<TModel, TValue>(zenromex, expression, id); 
+            return new MvcGrid<TModel, TValue>(htmlHelper, model, id); 
         }
     }
 }

@@ -17,7 +17,7 @@ namespace MvcToolbox
     /// </summary>
     public class MvcGrid<TModel, TValue> : IMvcGrid<TModel, TValue>, IHtmlString
     {
-        private HtmlHelper<TModel> zenromex;
+        private HtmlHelper<TModel> htmlHelper;
         private List<TValue> model;
         private string id;
         private IEnumerable expression;
@@ -26,9 +26,9 @@ namespace MvcToolbox
         private string orderDirection = null;
         private bool isPaging = false;
 
-        public MvcGrid(HtmlHelper<TModel> zenromex, IEnumerable<TValue> model, string id)
+        public MvcGrid(HtmlHelper<TModel> htmlHelper, IEnumerable<TValue> model, string id)
         {
-            this.zenromex = zenromex;
+            this.htmlHelper = htmlHelper;
             // A List is kept as is; any other sequence is copied once so rows can be indexed.
             this.model = model as List<TValue> ?? (model != null ? model.ToList() : null);
             this.id = id;
@@ -94,7 +94,7 @@ namespace MvcToolbox
             if (this.orderDirection == "DESC")
                 directionValue = 2;
 
-            var auxHtmlHelper = this.zenromex;
+            var auxHtmlHelper = this.htmlHelper;
 
             //Build the entire grid
             StringBuilder grid = new StringBuilder();
@@ -289,7 +289,7 @@ namespace MvcToolbox
         private void RenderLine(StringBuilder control, TValue tmpModel, ModelMetadata metaData, ViewDataDictionary viewData)
         {
 
-            var auxHtmlHelper = this.zenromex;
+            var auxHtmlHelper = this.htmlHelper;
 
             ModelMetadata columnMetaData = null;
             // Without configured columns, every public property of TValue gets a cell, in the
