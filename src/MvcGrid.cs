@@ -94,8 +94,6 @@ namespace MvcToolbox
             if (this.orderDirection == "DESC")
                 directionValue = 2;
 
-            var auxHtmlHelper = this.htmlHelper;
-
             //Build the entire grid
             StringBuilder grid = new StringBuilder();
             grid.Append(@"<div class='n-grid' id='" + HttpUtility.HtmlEncode(id) + @"'>
@@ -289,8 +287,6 @@ namespace MvcToolbox
         private void RenderLine(StringBuilder control, TValue tmpModel, ModelMetadata metaData, ViewDataDictionary viewData)
         {
 
-            var auxHtmlHelper = this.htmlHelper;
-
             ModelMetadata columnMetaData = null;
             // Without configured columns, every public property of TValue gets a cell, in the
             // header's order.
@@ -309,7 +305,7 @@ namespace MvcToolbox
                                           SingleOrDefault();
                 if (columnMetaData != null)
                 {
-                    item.Render(control, auxHtmlHelper, columnMetaData, metaData);
+                    item.Render(control, htmlHelper, columnMetaData, metaData);
 
                 }
                 else
@@ -318,7 +314,7 @@ namespace MvcToolbox
                     //Si es columna de tipo bound 
                     if (columnMetaData == null && item.GetType().Name.Contains("GridBoundColumn"))
                     {
-                        item.Render(control, auxHtmlHelper, columnMetaData, metaData);
+                        item.Render(control, htmlHelper, columnMetaData, metaData);
                     }
                 }
 
