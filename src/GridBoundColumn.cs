@@ -46,7 +46,7 @@ namespace MvcToolbox
 
         private ModelMetadata MetaData { get; set; }
 
-        public override void Render(StringBuilder control, HtmlHelper<TModel> html, ModelMetadata prop, ModelMetadata viewData)
+        public override void Render(StringBuilder control, HtmlHelper<TModel> html, ModelMetadata prop, ModelMetadata recordMetaData)
         {
             var hideClass = IsHide ? " class='hide' " : string.Empty;
             var width = Width > 0 ? " style='width:" + Width + "px' " : string.Empty;
@@ -56,7 +56,7 @@ namespace MvcToolbox
             // A column whose property isn't one of the record's own reads its value through its
             // expression.
             if (prop == null)
-                prop = ModelMetadata.FromLambdaExpression(Expression, new ViewDataDictionary<TValue>((TValue)viewData.Model));
+                prop = ModelMetadata.FromLambdaExpression(Expression, new ViewDataDictionary<TValue>((TValue)recordMetaData.Model));
 
             // A template hint on the property wins over Format and Template set on the column.
             var hint = prop.TemplateHint;
@@ -91,7 +91,7 @@ namespace MvcToolbox
                     {
                         // FormatExpression must be a member access; read against the record, it
                         // supplies argument {1}.
-                        var formatObjectMetaData = ModelMetadata.FromLambdaExpression(FormatExpression, new ViewDataDictionary<TValue>((TValue)viewData.Model));
+                        var formatObjectMetaData = ModelMetadata.FromLambdaExpression(FormatExpression, new ViewDataDictionary<TValue>((TValue)recordMetaData.Model));
                         control.Append(string.Format(Format, EncodeArgument(prop.Model), EncodeArgument(formatObjectMetaData.Model)));
                     }
                     else

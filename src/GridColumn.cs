@@ -20,6 +20,6 @@ namespace MvcToolbox
         /// </summary>
         public bool NoOrder { get; set; }
 
-        public abstract void Render(StringBuilder control, HtmlHelper<TModel> html, ModelMetadata prop, ModelMetadata viewData);
+        public abstract void Render(StringBuilder control, HtmlHelper<TModel> html, ModelMetadata prop, ModelMetadata recordMetaData);
     }
 }
